@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BushSetter : PlantSetter
+{
+    // Run once when object is created
+    private void Awake()
+    {
+        gameObject.GetComponent<PlantSetter>().selfPlant = new Bush(gameObject);
+    }
+
+}

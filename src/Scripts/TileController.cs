@@ -1,0 +1,59 @@
+using UnityEngine;
+using UnityEngine.Tilemaps;
+
+public class TileController : MonoBehaviour
+{
+    private TileBase[] tileArray;
+    private Tilemap tilemap;
+
+    public TileBase WaterTile;
+    public TileBase GrassTile;
+    public TileBase EarthTile;
+    public TileBase SandTile;
+    public TileBase MarshTile;
+    public TileBase SnowTile;
+    public TileBase ForestTile;
+    public TileBase ShallowsTile;
+    public TileBase StoneTile;
+    public GameObject player;
+
+    void Start() {
+        player = GameObject.Find("Player");
+
+        tilemap = GetComponent<Tilemap>();
+        ClearTiles();
+    }
+
+    void Update() {
+
+    }
+
+    // Set tile at x,y to t (t is a sprite tile)
+    public void SetTile(int x, int y, TileBase t) {
+        Vector3Int v1 = new Vector3Int(x, y, 0);
+        tilemap.SetTile(v1, t);
+    }
+
+    // Get tile from tilemap at x, y.
+    public TileBase GetTile(int x, int y) {
+        Vector3Int v1 = new Vector3Int(x, y, 0);
+        return tilemap.GetTile(v1);
+    }
+
+    public void SetTileColor(int x, int y, Color c) {
+        Vector3Int v1 = new Vector3Int(x, y, 0);
+        tilemap.SetColor(v1, c);
+
+
+
+    }
+
+    public void ResetTileColor(int x, int y) {
+        Vector3Int v1 = new Vector3Int(x, y, 0);
+        tilemap.SetColor(v1, Color.white);
+    }
+
+    private void ClearTiles() {
+        tilemap.ClearAllTiles();
+    }
+}
