@@ -68,6 +68,8 @@ public static class Program
                 string shown = o.name == "AnnouncementText" ? string.Join("\n", text.text.Trim('\n').Split('\n').Reverse().Take(5).Reverse()) : text.text;
                 screen.Append(text.color.g == 1 && text.color.r == 0 ? "> " : "").Append(shown).Append('\n');
             }
+            InputField field = o.GetComponent<InputField>();
+            if (field != null) screen.Append("Seed: [").Append(field.text).Append("]\n");
             Image image = o.GetComponent<Image>();
             if (image != null && image.sprite != null) screen.Append(o.transform.parent.gameObject.name).Append(": ").Append(image.sprite.name).Append('\n');
         }

@@ -966,8 +966,6 @@ public class PlayerController : MonoBehaviour
         dropItem.GetComponent<ItemSetter>().selfItem = item;
         dropItem.transform.position = gameObject.transform.position;
 
-        // remove item from player inventory
-        numItemsInInventory--;
         selectedIndex = -1;
     }
 
@@ -1046,6 +1044,7 @@ public class PlayerController : MonoBehaviour
         {
             dropItem(inventory[index]);
             inventory[index] = null;
+            numItemsInInventory--;
         }
         else
         {
