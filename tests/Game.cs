@@ -74,7 +74,7 @@ static class Game
             .First(c => Enumerable.Range(0, 49).Select(i => Map.GetTile(c.x + i % 7 - 3, c.y + i / 7 - 3)).All(Open));
         Here.clearUnitLayer();
         Player.transform.position = new Vector3(spot.x, spot.y, 0);
-        Frames(2);
+        Key("space");
         return spot;
     }
 
