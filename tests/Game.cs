@@ -39,6 +39,7 @@ static class Game
 
     public static void Click(string button)
     {
+        Assert.True(GameObject.Find(button) != null, button);
         GameObject.Find(button).GetComponent<Button>().onClick.Invoke();
         Frames(2);
     }
