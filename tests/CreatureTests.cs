@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -48,13 +49,15 @@ public class CreatureTests
         Game.Load(1);
         Vector2Int at = Game.Clearing();
         GameObject goblin = Game.Spawn("Units/Goblin", at.x, at.y + 2);
-        for (int i = 0; i < 3; i++)
+        HashSet<float> steps = new HashSet<float>();
+        for (int i = 0; i < 8; i++)
         {
-            float x = goblin.transform.position.x;
+            goblin.transform.position = new Vector3(at.x, at.y + 2, 0);
             Unit(goblin).TakeTurn();
-            Assert.Equal(1, System.Math.Abs(goblin.transform.position.x - x));
+            steps.Add(goblin.transform.position.x - at.x);
             Assert.Equal(at.y + 2, goblin.transform.position.y);
         }
+        Assert.Equal(new HashSet<float> { 1, -1 }, steps);
 
         GameObject raptor = Game.Spawn("Units/Microraptor", at.x, at.y - 2);
         Game.Map.GetTile(at.x + 1, at.y - 2).setTerrainType("water");
