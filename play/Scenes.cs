@@ -140,7 +140,7 @@ public static class Scenes
             g.AddComponent<Camera>();
             CameraController follow = g.AddComponent<CameraController>();
             follow.Player = player;
-            follow.smoothTime = 0.02f;
+            follow.smoothTime = 0.03f;
         });
         Make("MusicPlayer", null, g =>
         {

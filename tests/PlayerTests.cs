@@ -33,6 +33,7 @@ public class PlayerTests
         Assert.Equal(new Vector2Int(0, at.y), Game.At);
         Game.Key("p");
         Assert.NotEqual(new Vector2Int(0, at.y), Game.At);
+        Assert.False(Game.Map.GetTile(0, at.y).hasUnit());
     }
 
     [Fact]

@@ -30,7 +30,7 @@ namespace UnityEngine
         // A critically damped approach to target: it gets there in about smoothTime.
         public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime)
         {
-            float omega = 2f / Math.Max(0.0001f, smoothTime), dt = Time.deltaTime, decay = (float)Math.Exp(-omega * dt);
+            float omega = 4f / Math.Max(0.0001f, smoothTime), dt = Time.deltaTime, decay = (float)Math.Exp(-omega * dt);
             float[] at = { current.x - target.x, current.y - target.y, current.z - target.z };
             float[] v = { currentVelocity.x, currentVelocity.y, currentVelocity.z };
             for (int i = 0; i < 3; i++)

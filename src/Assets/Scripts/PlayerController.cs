@@ -108,6 +108,7 @@ public class PlayerController : MonoBehaviour
         int pY = (int)(Random.value * board.GetComponent<BoardController>().height);
 
         Debug.Log("Target pos: (" + pX + "," + pY + ")");
+        board.GetComponent<BoardController>().GetTile((int)gameObject.transform.position.x, (int)gameObject.transform.position.y).clearUnitLayer();
         gameObject.transform.position = new Vector3Int(pX, pY, 0);
     }
 
