@@ -31,7 +31,13 @@ public static class Program
     {
         if (command == "type")
         {
-            Host.SceneObjects.Select(o => o.GetComponent<InputField>()).First(f => f != null).text = argument;
+            InputField field = Host.SceneObjects.Select(o => o.GetComponent<InputField>()).FirstOrDefault(f => f != null);
+            if (field == null)
+            {
+                Console.WriteLine("No InputField in this scene.");
+                return false;
+            }
+            field.text = argument;
         }
         else if (command == "click")
         {
