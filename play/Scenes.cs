@@ -50,6 +50,16 @@ public static class Scenes
         return g;
     }
 
+    // An object with a component and the script that drives it, neither with fields to set.
+    static void Make<TComponent, TScript>(string name) where TComponent : Component, new() where TScript : Component, new()
+    {
+        Make(name, null, g =>
+        {
+            g.AddComponent<TComponent>();
+            g.AddComponent<TScript>();
+        });
+    }
+
     static GameObject Button(string name, Transform parent, string label, UnityAction onClick)
     {
         return Make(name, parent, g =>
@@ -65,11 +75,7 @@ public static class Scenes
         Make("MainMenu", null, g => menu = g.AddComponent<MainMenu>());
         Button("Play", null, "Play", () => menu.PlayGame());
         Button("Quit", null, "Quit", () => menu.QuitGame());
-        Make("SeedInput", null, g =>
-        {
-            g.AddComponent<InputField>();
-            g.AddComponent<OptionsMenu>();
-        });
+        Make<InputField, OptionsMenu>("SeedInput");
     }
 
     static TileBase Terrain(string name)
@@ -142,27 +148,11 @@ public static class Scenes
             follow.Player = player;
             follow.smoothTime = 0.03f;
         });
-        Make("MusicPlayer", null, g =>
-        {
-            g.AddComponent<AudioSource>();
-            g.AddComponent<PlayMusic>();
-        });
-        Make("AnnouncementText", null, g =>
-        {
-            g.AddComponent<TextMeshProUGUI>();
-            g.AddComponent<Announcements>();
-        });
+        Make<AudioSource, PlayMusic>("MusicPlayer");
+        Make<TextMeshProUGUI, Announcements>("AnnouncementText");
         Make("LightCanvas", null, g => g.AddComponent<Image>());
-        Make("StatusText", null, g =>
-        {
-            g.AddComponent<TextMeshProUGUI>();
-            g.AddComponent<UIController>();
-        });
-        Make("InventoryText", null, g =>
-        {
-            g.AddComponent<TextMeshProUGUI>();
-            g.AddComponent<InventoryUIController>();
-        });
+        Make<TextMeshProUGUI, UIController>("StatusText");
+        Make<TextMeshProUGUI, InventoryUIController>("InventoryText");
         Make("Inventory", null, g =>
         {
             Inventory inventory = g.AddComponent<Inventory>();
