@@ -172,6 +172,7 @@ public class ItemTests
         {
             int hunger = self.hunger, health = self.health;
             string said = Game.Said;
+            Assert.True(c.item.color.r <= 1 && c.item.color.g <= 1 && c.item.color.b <= 1 && c.item.color.a <= 1, c.item.name);
             if (c.eat) c.item.Eat(); else c.item.Use();
             Game.Frames(1);
             Assert.Equal(new[] { c.hunger, c.health }, new[] { self.hunger - hunger, self.health - health });

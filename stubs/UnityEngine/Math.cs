@@ -1,4 +1,4 @@
-// Stand-in for Unity's Vector2, Vector2Int, Vector3, Vector3Int, Color and Random: only what the scripts call. Not Unity.
+// Stand-in for Unity's Vector2, Vector2Int, Vector3, Vector3Int, Color, Color32 and Random: only what the scripts call. Not Unity.
 using System;
 
 namespace UnityEngine
@@ -67,6 +67,14 @@ namespace UnityEngine
             t = Math.Max(0, Math.Min(1, t));
             return new Color(from.r + (to.r - from.r) * t, from.g + (to.g - from.g) * t, from.b + (to.b - from.b) * t, from.a + (to.a - from.a) * t);
         }
+    }
+
+    // Unity's 0-255 colour; it turns into a Color of 0-1 channels.
+    public struct Color32
+    {
+        public byte r, g, b, a;
+        public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+        public static implicit operator Color(Color32 c) { return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f); }
     }
 
     public static class Random

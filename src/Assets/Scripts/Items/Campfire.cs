@@ -11,7 +11,7 @@ public class Campfire : Item
         destroyOnUse = true;
         destroyOnEat = false;
         character = ",";
-        color = new Color(173, 17, 17, 255);
+        color = new Color32(173, 17, 17, 255);
         cookingSource = true;
     }
 

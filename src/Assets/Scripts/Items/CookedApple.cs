@@ -11,7 +11,7 @@ public class CookedApple : Item
         destroyOnUse = true;
         destroyOnEat = true;
         character = ",";
-        color = new Color(173, 17, 17, 255);
+        color = new Color32(173, 17, 17, 255);
     }
 
     // special interactions

@@ -11,7 +11,7 @@ public class Meat : Item
         destroyOnUse = true;
         destroyOnEat = true;
         character = ";";
-        color = new Color(255, 81, 82, 255);
+        color = new Color32(255, 81, 82, 255);
     }
 
     // special interactions

@@ -10,7 +10,7 @@ public class Stone : Item
         prefabName = "Stone";
         destroyOnUse = false;
         character = "*";
-        color = new Color(118, 118, 118, 255);
+        color = new Color32(118, 118, 118, 255);
         equipable = true;
         equipmentType = "weapon";
         attackPower = 5;
