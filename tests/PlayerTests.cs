@@ -25,6 +25,9 @@ public class PlayerTests
         Assert.Equal(new Vector2Int(at.x + 1, at.y + 1), Game.At);
         Game.Mouse(1, at.x - 5, at.y + 1);
         Assert.Equal(new Vector2Int(at.x, at.y + 1), Game.At);
+        hunger = Game.Player.selfCreature.hunger;
+        Game.Mouse(1, -5, at.y + 1);
+        Assert.Equal(new[] { at.x, hunger - 1 }, new[] { Game.At.x, Game.Player.selfCreature.hunger });
 
         Game.Map.GetTile(0, at.y).setTerrainType("grass");
         Game.Here.clearUnitLayer();

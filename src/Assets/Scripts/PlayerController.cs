@@ -1212,6 +1212,10 @@ public class PlayerController : MonoBehaviour
         Tile t = board.GetComponent<BoardController>().GetTile((int)gameObject.transform.position.x, (int)gameObject.transform.position.y);
 
         Tile m = MouseOverTile();
+        if (m == null)
+        {
+            return;
+        }
 
         List<Tile> line = FindLine(t, m);
 
