@@ -33,6 +33,7 @@ public class BoardTests
         foreach (string tag in new[] { "Plant", "Item", "Creature" }) Assert.NotEmpty(GameObject.FindGameObjectsWithTag(tag));
         Assert.NotEqual("water", Game.Here.terrainType);
         Assert.Equal("visible", Game.Here.visibility);
+        Assert.Equal(new[] { Game.Map.tiles[2, 1], Game.Map.tiles[0, 1], Game.Map.tiles[1, 2], Game.Map.tiles[1, 0] }, Game.Map.tiles[1, 1].neighbors);
     }
 
     [Fact]

@@ -166,8 +166,8 @@ public class BoardController : MonoBehaviour {
 
         public void GenerateBoard() {
         tiles = new Tile[width, height];
-        SetNeighbors();
         FillWithEarth();
+        SetNeighbors();
 
         ModificationBlobsMedium();
 
