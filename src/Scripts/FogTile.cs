@@ -12,10 +12,10 @@ public class FogTile
     public void SetVisibilty(string s) {
         visibility = s;
         if (s == "explored") {
-            sprite = Resources.Load("Sprites/TileSprites/FogExplored") as Sprite;
+            sprite = Resources.Load<Sprite>("Sprites/TileSprites/FogExplored");
         }
         else if (s == "unexplored") {
-            sprite = Resources.Load("Sprites/TileSprites/FogUnexplored") as Sprite;
+            sprite = Resources.Load<Sprite>("Sprites/TileSprites/FogUnexplored");
         }
         else if (s == "visible") {
             sprite = null;
