@@ -52,8 +52,14 @@ public static class Program
         }
         else if (command == "left" || command == "right")
         {
-            float[] point = argument.Split(' ').Select(float.Parse).ToArray();
-            Host.Mouse(command == "left" ? 0 : 1, point[0], point[1]);
+            string[] point = argument.Split(' ');
+            float x, y;
+            if (point.Length < 2 || !float.TryParse(point[0], out x) || !float.TryParse(point[1], out y))
+            {
+                Console.WriteLine("Usage: " + command + " X Y.");
+                return false;
+            }
+            Host.Mouse(command == "left" ? 0 : 1, x, y);
         }
         else if (command != "")
         {
