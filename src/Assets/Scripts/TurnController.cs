@@ -210,11 +210,11 @@ public class TurnController : MonoBehaviour
     public void clearAllTiles()
     {
         Tile[,] tiles = board.GetComponent<BoardController>().tiles;
-        int x1 = tiles.GetUpperBound(0);
-        int x2 = tiles.GetUpperBound(1);
-        for (int i = tiles.GetLowerBound(0); i <= x1; i++)
+        int maxX = tiles.GetUpperBound(0);
+        int maxY = tiles.GetUpperBound(1);
+        for (int i = tiles.GetLowerBound(0); i <= maxX; i++)
         {
-            for (int j = tiles.GetLowerBound(1); j <= x2; j++)
+            for (int j = tiles.GetLowerBound(1); j <= maxY; j++)
             {
                 Tile t = tiles[i, j];
                 t.clearUnitLayer();

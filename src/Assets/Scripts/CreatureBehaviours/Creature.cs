@@ -90,8 +90,8 @@ public class Creature
     public void Die()
     {
         Vector3 pos = selfObject.transform.position;
-        GameObject tmp = (GameObject)GameObject.Instantiate(Resources.Load("Prefabs/Corpses/" + corpsePrefabName));
-        tmp.transform.position = pos;
+        GameObject corpse = (GameObject)GameObject.Instantiate(Resources.Load("Prefabs/Corpses/" + corpsePrefabName));
+        corpse.transform.position = pos;
         GameObject.Destroy(selfObject);
     }
 

@@ -48,25 +48,25 @@ public class CraftingMenu : MonoBehaviour
 
     public void SetActiveState()
     {
-        for(int _indexArray = 0; _indexArray < ButtonsArray.Length; _indexArray++)
+        for(int index = 0; index < ButtonsArray.Length; index++)
         {
-            this.ButtonsArray[_indexArray].SetActive(this.player.GetComponent<PlayerController>().showCraftingMenu);
-            if(this.player.GetComponent<PlayerController>().recipeSelector <= 9 && _indexArray > 9)
+            this.ButtonsArray[index].SetActive(this.player.GetComponent<PlayerController>().showCraftingMenu);
+            if(this.player.GetComponent<PlayerController>().recipeSelector <= 9 && index > 9)
             {
-                 this.ButtonsArray[_indexArray].SetActive(false);
+                 this.ButtonsArray[index].SetActive(false);
             }
-            if(this.player.GetComponent<PlayerController>().recipeSelector > 9 && _indexArray <= 9)
+            if(this.player.GetComponent<PlayerController>().recipeSelector > 9 && index <= 9)
             {
-                 this.ButtonsArray[_indexArray].SetActive(false);
+                 this.ButtonsArray[index].SetActive(false);
             }
         }
         this.Title.SetActive(this.player.GetComponent<PlayerController>().showCraftingMenu);
         
-        for(int _indexArray = 0; _indexArray < ButtonsArray.Length; _indexArray++)
+        for(int index = 0; index < ButtonsArray.Length; index++)
         {
-            if(_indexArray >= this.player.GetComponent<PlayerController>().recipesList.Count)
+            if(index >= this.player.GetComponent<PlayerController>().recipesList.Count)
             {
-                this.ButtonsArray[_indexArray].SetActive(false);
+                this.ButtonsArray[index].SetActive(false);
             }
         }
     }
