@@ -579,7 +579,7 @@ public class PlayerController : MonoBehaviour
 
     public void AttackTile(int x, int y)
     {
-        Tile t = board.GetComponent<BoardController>().GetTile((int)x, (int)y);
+        Tile t = board.GetComponent<BoardController>().GetTile(x, y);
 
         if(isTileOccupied(x, y))
         {
@@ -1194,7 +1194,7 @@ public class PlayerController : MonoBehaviour
 
         for (int i = 0; i <= stepCount; i++)
         {
-            float step = stepCount == 0 ? (float)0 : ((float)i / (float)stepCount);
+            float step = stepCount == 0 ? 0f : ((float)i / stepCount);
             Vector2 point = lerpPoint(start.position, end.position, step);
             Vector2 finalPoint = new Vector2((int)System.Math.Round(point.x), (int)System.Math.Round(point.y));
 

@@ -171,7 +171,7 @@ public class TurnController : MonoBehaviour
     {
         // Graph is a sin wave
         double val;
-        val = (((VisionWavePeak - VisionWaveBase) / 2) * Math.Sin(((double)TimeOfDay / (double)DayLength) * 2 * Math.PI)) + ((VisionWavePeak + VisionWaveBase) / 2);
+        val = (((VisionWavePeak - VisionWaveBase) / 2) * Math.Sin(((double)TimeOfDay / DayLength) * 2 * Math.PI)) + ((VisionWavePeak + VisionWaveBase) / 2);
 
         if (val > MaxVision)
         {

@@ -235,7 +235,7 @@ public class Creature
     {
         float dx = end.x - start.x;
         float dy = end.y - start.y;
-        return (int)Math.Max((float)Math.Abs(dx), (float)Math.Abs(dy));
+        return (int)Math.Max(Math.Abs(dx), Math.Abs(dy));
     }
 
     public float lerp(float start, float end, float t)
@@ -253,7 +253,7 @@ public class Creature
         int steps = diagonalDistance(start.position, end.position);
         for (int i = 0; i <= steps; i++)
         {
-            float t = steps == 0 ? 0.0f : (float)i / (float)steps;
+            float t = steps == 0 ? 0.0f : (float)i / steps;
             Vector2 pos = lerpPoint(start.position, end.position, t);
             Vector2 rounded = new Vector2((float)Math.Round(pos.x), (float)Math.Round(pos.y));
 
