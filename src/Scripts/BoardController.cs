@@ -47,8 +47,7 @@ public class BoardController : MonoBehaviour {
     private void DrawTiles() {
         for (int i = 0; i < width; i++) {
             for (int j = 0; j < height; j++) {
-                string t = tiles[i, j].terrainType;
-                DrawTile(i, j, t);
+                DrawTile(i, j, tiles[i, j].terrainType);
             }
         }
     }
@@ -66,8 +65,7 @@ public class BoardController : MonoBehaviour {
     private void RefreshFogAllTiles() {
         for (int i = 0; i < width; i++) {
             for (int j = 0; j < height; j++) {
-                string t = tiles[i, j].visibility;
-                DrawFog(i, j, t);
+                DrawFog(i, j, tiles[i, j].visibility);
             }
         }
     }

@@ -30,27 +30,23 @@ public class TileController : MonoBehaviour
 
     // Set tile at x,y to t (t is a sprite tile)
     public void SetTile(int x, int y, TileBase t) {
-        Vector3Int v1 = new Vector3Int(x, y, 0);
-        tilemap.SetTile(v1, t);
+        tilemap.SetTile(new Vector3Int(x, y, 0), t);
     }
 
     // Get tile from tilemap at x, y.
     public TileBase GetTile(int x, int y) {
-        Vector3Int v1 = new Vector3Int(x, y, 0);
-        return tilemap.GetTile(v1);
+        return tilemap.GetTile(new Vector3Int(x, y, 0));
     }
 
     public void SetTileColor(int x, int y, Color c) {
-        Vector3Int v1 = new Vector3Int(x, y, 0);
-        tilemap.SetColor(v1, c);
+        tilemap.SetColor(new Vector3Int(x, y, 0), c);
 
 
 
     }
 
     public void ResetTileColor(int x, int y) {
-        Vector3Int v1 = new Vector3Int(x, y, 0);
-        tilemap.SetColor(v1, Color.white);
+        tilemap.SetColor(new Vector3Int(x, y, 0), Color.white);
     }
 
     private void ClearTiles() {

@@ -11,7 +11,6 @@ public class OptionsMenu : MonoBehaviour
         t = gameObject.GetComponent<InputField>().text;
         Debug.Log("Setting t to" + t);
         PlayerPrefs.SetString("Seed", t);
-        string aaa = PlayerPrefs.GetString("Seed");
-        Debug.Log("PlayerPrefs set to " + aaa);
+        Debug.Log("PlayerPrefs set to " + PlayerPrefs.GetString("Seed"));
     }
 }

@@ -787,19 +787,17 @@ public class PlayerController : MonoBehaviour
     {
         Vector3 pos = gameObject.transform.position;
 
-        Tile t0 = board.GetComponent<BoardController>().GetTile((int)pos.x ,(int)pos.y);
-        Tile t1 = board.GetComponent<BoardController>().GetTile((int)pos.x - 1, (int)pos.y + 1);
-        Tile t2 = board.GetComponent<BoardController>().GetTile((int)pos.x, (int)pos.y + 1);
-        Tile t3 = board.GetComponent<BoardController>().GetTile((int)pos.x + 1, (int)pos.y + 1);
-        Tile t4 = board.GetComponent<BoardController>().GetTile((int)pos.x - 1, (int)pos.y);
-        Tile t5 = board.GetComponent<BoardController>().GetTile((int)pos.x + 1, (int)pos.y); ;
-        Tile t6 = board.GetComponent<BoardController>().GetTile((int)pos.x - 1, (int)pos.y - 1);
-        Tile t7 = board.GetComponent<BoardController>().GetTile((int)pos.x, (int)pos.y - 1);
-        Tile t8 = board.GetComponent<BoardController>().GetTile((int)pos.x + 1, (int)pos.y - 1);
-
         Tile[] tiles =
         {
-            t0, t1, t2, t3, t4, t5, t6, t7, t8
+            board.GetComponent<BoardController>().GetTile((int)pos.x ,(int)pos.y),
+            board.GetComponent<BoardController>().GetTile((int)pos.x - 1, (int)pos.y + 1),
+            board.GetComponent<BoardController>().GetTile((int)pos.x, (int)pos.y + 1),
+            board.GetComponent<BoardController>().GetTile((int)pos.x + 1, (int)pos.y + 1),
+            board.GetComponent<BoardController>().GetTile((int)pos.x - 1, (int)pos.y),
+            board.GetComponent<BoardController>().GetTile((int)pos.x + 1, (int)pos.y),
+            board.GetComponent<BoardController>().GetTile((int)pos.x - 1, (int)pos.y - 1),
+            board.GetComponent<BoardController>().GetTile((int)pos.x, (int)pos.y - 1),
+            board.GetComponent<BoardController>().GetTile((int)pos.x + 1, (int)pos.y - 1)
         };
 
         foreach(Tile t in tiles)
@@ -1115,9 +1113,7 @@ public class PlayerController : MonoBehaviour
 
         Vector2Int point = CalcTileIndex(new Vector2(mousePos.x, mousePos.y));
 
-        Tile t = board.GetComponent<BoardController>().GetTile(point.x, point.y);
-
-        return t;
+        return board.GetComponent<BoardController>().GetTile(point.x, point.y);
     }
 
     public void LookAtTile(Tile t)

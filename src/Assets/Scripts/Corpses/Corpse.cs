@@ -49,8 +49,7 @@ public class Corpse
 
     public Tile GetTile(int x, int y)
     {// returns the tile at a location on the map
-        Tile newTile = board.GetComponent<BoardController>().GetTile(x, y);
-        return newTile;
+        return board.GetComponent<BoardController>().GetTile(x, y);
     }
 
     public virtual void Decay()

@@ -201,8 +201,7 @@ public class Creature
         {
             for (int j = range * -1; j < range + 1; j++)
             {
-                bool v = ScanNearbyTile(i, j);
-                if (v)
+                if (ScanNearbyTile(i, j))
                 {
                     GameObject check = GetTile((int)selfObject.transform.position.x + i, (int)selfObject.transform.position.y + j).unitLayer;
 

@@ -64,7 +64,6 @@ public class Item
 
     public Tile GetTile(int x, int y)
     {// returns the tile at a location on the map
-        Tile newTile = board.GetComponent<BoardController>().GetTile(x, y);
-        return newTile;
+        return board.GetComponent<BoardController>().GetTile(x, y);
     }
 }

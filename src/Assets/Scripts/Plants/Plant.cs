@@ -39,8 +39,7 @@ public class Plant
 
     public Tile GetTile(int x, int y)
     {// returns the tile at a location on the map
-        Tile newTile = board.GetComponent<BoardController>().GetTile(x, y);
-        return newTile;
+        return board.GetComponent<BoardController>().GetTile(x, y);
     }
 
     // base callback for every time the player takes a turn

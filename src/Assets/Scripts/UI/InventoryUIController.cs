@@ -28,7 +28,6 @@ public class InventoryUIController : MonoBehaviour
                 names.Add(i.name);
             }
         }
-        string n = string.Join(" ", names);
-		tmp.text = "Inventory: " + n;
+		tmp.text = "Inventory: " + string.Join(" ", names);
     }
 }
