@@ -159,7 +159,7 @@ public static class Scenes
             inventory.inventoryObject = Make("InventoryPanel", null, panel =>
             {
                 GameObject[] slots = new GameObject[12];
-                for (int i = 0; i < 12; i++)
+                for (int i = 0; i < slots.Length; i++)
                 {
                     string name = i < 10 ? "Slot" + i : i == 10 ? "Weapon" : "Armor";
                     string press = "buttonPress" + (i < 10 ? i.ToString() : name);
